@@ -1,0 +1,7 @@
+public class Tween_Packs : TweenPopIn
+{
+	public void Packs_In()
+	{
+		PopIn();
+	}
+}
