@@ -17,9 +17,10 @@ public static class Program
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
-			string[] words = line.Trim().Split(' ');
+			string click = line.Trim();
+			string[] words = click.Split(' ');
 			GameObject arg = words.Length > 1 && scene.named.ContainsKey(words[1]) ? scene.named[words[1]] : null;
-			Console.WriteLine("> " + line.Trim());
+			Console.WriteLine("> " + click);
 			try
 			{
 				switch (words[0])
@@ -36,7 +37,7 @@ public static class Program
 					case "discount": scene.discount.gameObject.SetActive(true); break;
 					case "OnBuyClick": scene.discount.OnBuyClick(); break;
 					case "CloseClick": scene.discount.CloseClick(); break;
-					default: menu.ButtonName(line.Trim()); break;
+					default: menu.ButtonName(click); break;
 				}
 			}
 			catch (Exception e)

@@ -38,6 +38,10 @@ public class MenuTests
 	{
 		return page.transform.localScale.x == 1f;
 	}
+	static bool Interactable(GameObject button)
+	{
+		return button.GetComponent<UnityEngine.UI.Button>().interactable;
+	}
 	int Unlocked()
 	{
 		return menu.locks_lvls.Count(l => !l.activeSelf);
@@ -290,7 +294,7 @@ public class MenuTests
 		Assert.Equal("PLAY", menu.sets.txt_playtxt[14].text);
 		Assert.All(Enumerable.Range(0, 10), i => Assert.Equal(1, PlayerPrefs.GetInt(MyGameConstents.wonedbikes + i)));
 		Assert.All(menu.btns_unlockAllLvls.Concat(menu.btns_unlockAllBikes).Append(menu.unlockAllLAndB_Btn),
-			b => Assert.False(b.GetComponent<UnityEngine.UI.Button>().interactable));
+			b => Assert.False(Interactable(b)));
 		Assert.True(menu.btn_raceStart.gameObject.activeSelf);
 	}
 
@@ -301,16 +305,16 @@ public class MenuTests
 		menu.HowmnyLvlsUnlocked(15);
 		Assert.True(PlayerPrefs.HasKey(MyGameConstents.allLvlsPurchasedSuccess));
 		Open();
-		Assert.False(menu.btns_unlockAllLvls[0].GetComponent<UnityEngine.UI.Button>().interactable);
-		Assert.True(menu.btns_unlockAllBikes[0].GetComponent<UnityEngine.UI.Button>().interactable);
-		Assert.True(menu.unlockAllLAndB_Btn.GetComponent<UnityEngine.UI.Button>().interactable);
+		Assert.False(Interactable(menu.btns_unlockAllLvls[0]));
+		Assert.True(Interactable(menu.btns_unlockAllBikes[0]));
+		Assert.True(Interactable(menu.unlockAllLAndB_Btn));
 		for (int i = 0; i < 10; i++)
 		{
 			PlayerPrefs.SetInt(MyGameConstents.wonedbikes + i, 1);
 		}
 		Open();
-		Assert.False(menu.btns_unlockAllBikes[0].GetComponent<UnityEngine.UI.Button>().interactable);
-		Assert.False(menu.unlockAllLAndB_Btn.GetComponent<UnityEngine.UI.Button>().interactable);
+		Assert.False(Interactable(menu.btns_unlockAllBikes[0]));
+		Assert.False(Interactable(menu.unlockAllLAndB_Btn));
 	}
 
 	[Fact]
