@@ -102,6 +102,12 @@ public class MenuManager : MonoBehaviour
 	{
 
 
+		// Returning to the menu scene brings a new menu; the previous one, kept by DontDestroyOnLoad,
+		// is destroyed so that its OnDisable unsubscribes it from the sign-in event.
+		if (_inst)
+		{
+			Destroy(_inst.gameObject);
+		}
 		_inst = this;
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		// The Color constructor clamps to 0..1, so 255 in every channel gives opaque white, the
@@ -692,7 +698,7 @@ public class MenuManager : MonoBehaviour
 
 		}
 
-		else
+		else if (AdsManager.Instance)
 		{
 			AdsManager.Instance.ShowToast("No enogh coins");
 		}

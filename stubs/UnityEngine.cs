@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine, which does not run here: only the members that the menu scripts,
 // the example and the tests call. Activating a GameObject runs its components' Awake (first time
-// only), OnEnable, then Start (first time only); deactivating it runs OnDisable.
+// only), OnEnable, then Start (first time only); deactivating or destroying it runs OnDisable.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,13 +11,19 @@ namespace UnityEngine
 	public class Object
 	{
 		public string name;
+		bool destroyed;
 
 		public static implicit operator bool(Object obj)
 		{
-			return (object)obj != null;
+			return (object)obj != null && !obj.destroyed;
 		}
 		public static void DontDestroyOnLoad(Object target)
 		{
+		}
+		public static void Destroy(GameObject target)
+		{
+			target.SetActive(false);
+			target.destroyed = true;
 		}
 	}
 

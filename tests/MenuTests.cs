@@ -341,6 +341,13 @@ public class MenuTests
 		menu.OnAchievementsClick();
 		Assert.Contains("play games: leaderboard", output.ToString());
 		Assert.Contains("play games: achievements", output.ToString());
+
+		// Back from a race, the menu scene loads again: only its new menu follows the sign-in.
+		MenuManager earlier = menu;
+		Open();
+		menu.SigninBtnclick();
+		Assert.Equal("Sign Out", menu.txt_signin.text);
+		Assert.Equal("Sign In", earlier.txt_signin.text);
 	}
 
 	[Fact]
