@@ -149,9 +149,8 @@ public class MenuManager : MonoBehaviour
 
 		HowmnyLvlsUnlocked(PlayerPrefs.GetInt(MyGameConstents.totLvlsPlayed));
 
-		// Reads the same key as MyGameConstents.selectedbike, so the menu opens on the last bike
-		// raced or bought.
-		currentbike = PlayerPrefs.GetInt("selectedbike");
+		// The menu opens on the last bike raced or bought.
+		currentbike = PlayerPrefs.GetInt(MyGameConstents.selectedbike);
 		CurrentBikeModer(currentbike);
 		// Star display is refreshed once here on first load; SelectLvl refreshes per-level rewards
 		// separately.
@@ -680,11 +679,11 @@ public class MenuManager : MonoBehaviour
 		// The bike index doubles as the index into bikesCost and as the suffix of the ownership
 		// key.
 		int SelectedBikeCostIs = currentbike;
-		int total_coins = PlayerPrefs.GetInt("MyTotalcoins");
+		int total_coins = PlayerPrefs.GetInt(MyGameConstents.myTotalcoins);
 
 		if (bikesCost[SelectedBikeCostIs] <= total_coins)
 		{
-			PlayerPrefs.SetInt("MyTotalcoins", PlayerPrefs.GetInt("MyTotalcoins") - bikesCost[SelectedBikeCostIs]);
+			PlayerPrefs.SetInt(MyGameConstents.myTotalcoins, PlayerPrefs.GetInt(MyGameConstents.myTotalcoins) - bikesCost[SelectedBikeCostIs]);
 
 			// Ownership is stored per bike as wonedbikes plus its index, for example
 			// "wonedbikes3", with value 1.
