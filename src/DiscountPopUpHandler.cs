@@ -26,8 +26,8 @@ public class DiscountPopUpHandler : MonoBehaviour
         if (AdsManager.Instance)
         {
             // Start runs once, so prices load only on first show; "buy" appears if none was saved.
-            OldPrice.text = PlayerPrefs.GetString(AdsManager.Instance.productIds[8].id, "buy").ToString();
-            NewPrice.text = PlayerPrefs.GetString(AdsManager.Instance.productIds[10].id, "buy").ToString();
+            OldPrice.text = PlayerPrefs.GetString(AdsManager.Instance.productIds[8].id, "buy");
+            NewPrice.text = PlayerPrefs.GetString(AdsManager.Instance.productIds[10].id, "buy");
         }
     }
     public void OnBuyClick()

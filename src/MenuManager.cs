@@ -178,7 +178,7 @@ public class MenuManager : MonoBehaviour
 
 				// Price labels line up with product ids by index, so txt_costs must not be longer
 				// than productIds. "buy" is shown until a price has been stored under that id.
-				txt_costs[i].text = PlayerPrefs.GetString(AdsManager.Instance.productIds[i].id, "buy").ToString();
+				txt_costs[i].text = PlayerPrefs.GetString(AdsManager.Instance.productIds[i].id, "buy");
 			}
 		  if ((PlayerPrefs.GetString("NoAdsRequired") == "success"))
 		    {
@@ -678,21 +678,19 @@ public class MenuManager : MonoBehaviour
 	{
 		// The bike index doubles as the index into bikesCost and as the suffix of the ownership
 		// key.
-		int SelectedBikeCostIs = currentbike;
 		int total_coins = PlayerPrefs.GetInt(MyGameConstents.myTotalcoins);
 
-		if (bikesCost[SelectedBikeCostIs] <= total_coins)
+		if (bikesCost[currentbike] <= total_coins)
 		{
-			PlayerPrefs.SetInt(MyGameConstents.myTotalcoins, PlayerPrefs.GetInt(MyGameConstents.myTotalcoins) - bikesCost[SelectedBikeCostIs]);
+			PlayerPrefs.SetInt(MyGameConstents.myTotalcoins, PlayerPrefs.GetInt(MyGameConstents.myTotalcoins) - bikesCost[currentbike]);
 
 			// Ownership is stored per bike as wonedbikes plus its index, for example
 			// "wonedbikes3", with value 1.
-			PlayerPrefs.SetInt(MyGameConstents.wonedbikes + SelectedBikeCostIs, 1);
-			int h = PlayerPrefs.GetInt(MyGameConstents.wonedbikes + SelectedBikeCostIs);
-			Debug.Log(SelectedBikeCostIs + " selected bike is " + h + " bike is unlocked");
+			PlayerPrefs.SetInt(MyGameConstents.wonedbikes + currentbike, 1);
+			Debug.Log(currentbike + " selected bike is " + PlayerPrefs.GetInt(MyGameConstents.wonedbikes + currentbike) + " bike is unlocked");
 
-			SelectedBikeCost(SelectedBikeCostIs);
-			PlayerPrefs.SetInt(MyGameConstents.selectedbike, SelectedBikeCostIs);
+			SelectedBikeCost(currentbike);
+			PlayerPrefs.SetInt(MyGameConstents.selectedbike, currentbike);
 			totalcoinsUpdate();
 
 		}
