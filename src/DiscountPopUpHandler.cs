@@ -12,11 +12,11 @@ public class DiscountPopUpHandler : MonoBehaviour
     {
         // Runs on every show; each element starts 0.15 s after the previous, so the third pops at
         // 0.3 s.
-        float a = 0;
+        float delay = 0;
         for (int i = 0; i < anims.Length; i++)
         {
-            iTween.ScaleFrom(anims[i], iTween.Hash("x", 0, "y", 0, "time", 0.5, "delay", a, "easeType", iTween.EaseType.easeOutBounce));
-            a += 0.15f;
+            iTween.ScaleFrom(anims[i], iTween.Hash("x", 0, "y", 0, "time", 0.5, "delay", delay, "easeType", iTween.EaseType.easeOutBounce));
+            delay += 0.15f;
         }
     }
 

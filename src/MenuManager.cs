@@ -643,12 +643,12 @@ public class MenuManager : MonoBehaviour
 	public void SelectLvl(GameObject lvlObject)
 	{
 
-		int kitty = PlayerPrefs.GetInt(MyGameConstents.totLvlsPlayed);
+		int lvlsUnlocked = PlayerPrefs.GetInt(MyGameConstents.totLvlsPlayed);
 
 		selectedLvl_v = lvlObject.name;
 		DontDestoryV.currentLevel = int.Parse(selectedLvl_v);
 
-		if (DontDestoryV.currentLevel < kitty)
+		if (DontDestoryV.currentLevel < lvlsUnlocked)
 		{
 			ButtonName("BikeSelectionPage");
 
