@@ -9,7 +9,7 @@ using UnityEngine.UI;
 /// </summary>
 public class MenuManager : MonoBehaviour
 {
-	#region S1_All_Global_Defines_And Data
+	#region All_Global_Defines_And Data
 	/// <summary>
 	/// Records which screen opened bike selection, so "BikeSelectToBack" can return there and
 	/// "LoingPage" can pick the scene to load.
@@ -94,7 +94,7 @@ public class MenuManager : MonoBehaviour
 	List<float> bikepower = new List<float>() {0.1f, 0.2f, 0.3f, 0.4f, 0.5f, 0.6f, 0.7f, 0.8f, 0.9f, 1f};
 	static Dictionary<string, int> uc;
 	#endregion
-	#region S1_Setting_And_Methdods
+	#region Setting_And_Methdods
 
 
 	// Use this for initialization
@@ -673,7 +673,7 @@ public class MenuManager : MonoBehaviour
 	#endregion
 
 
-	#region P3_selecting_Bikes_And_Upgrades
+	#region selecting_Bikes_And_Upgrades
 	public void BuySelectedBike()
 	{
 		// The bike index doubles as the index into bikesCost and as the suffix of the ownership
