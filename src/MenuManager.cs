@@ -682,7 +682,7 @@ public class MenuManager : MonoBehaviour
 
 		if (bikesCost[currentbike] <= total_coins)
 		{
-			PlayerPrefs.SetInt(MyGameConstents.myTotalcoins, PlayerPrefs.GetInt(MyGameConstents.myTotalcoins) - bikesCost[currentbike]);
+			PlayerPrefs.SetInt(MyGameConstents.myTotalcoins, total_coins - bikesCost[currentbike]);
 
 			// Ownership is stored per bike as wonedbikes plus its index, for example
 			// "wonedbikes3", with value 1.
